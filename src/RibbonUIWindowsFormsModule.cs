@@ -3,6 +3,7 @@ using DevExpress.Utils;
 using System.Drawing;
 using System.ComponentModel;
 using DevExpress.ExpressApp.Win;
+using DevExpress.ExpressApp.Core.DictionaryHelpers;
 using DevExpress.ExpressApp.RibbonUI.Win.Templates;
 using DevExpress.XtraBars.Ribbon;
 
