@@ -23,11 +23,14 @@ namespace DevExpress.ExpressApp.RibbonUI.Win {
         }
         /// <summary>
         /// The new ID and Index come from the current item count. With 2 items the new one is
-        /// "Item3" with Index 3. If an item has been removed, the generated ID can clash with one
-        /// that exists, for example after deleting Item1 from Item1 and Item2.
+        /// "Item3" with Index 3. The number is raised past any ID that an item of the group holds,
+        /// so after deleting Item1 from Item1 and Item2 the new one is "Item3".
         /// </summary>
         public ItemInfoNodeWrapper AddItem() {
             int itemIndex = Items.Count + 1;
+            while(FindItem("Item" + itemIndex) != null) {
+                itemIndex++;
+            }
             string itemId = "Item" + itemIndex;
             ItemInfoNodeWrapper item = AddItem(itemId);
             item.Index = itemIndex;

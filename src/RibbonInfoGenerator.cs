@@ -42,9 +42,9 @@ namespace DevExpress.ExpressApp.RibbonUI.Win {
             foreach(PageCategoryInfoNodeWrapper pageCategory in template.PageCategories) {
                 foreach(PageInfoNodeWrapper page in pageCategory.Pages) {
                     foreach(PageGroupInfoNodeWrapper pageGroup in page.PageGroups) {
-                        // An empty or missing RestCategories splits to one empty string, so only
-                        // actions whose Category is exactly empty would match.
-                        string[] restCategories = pageGroup.RestCategories.Split(';');
+                        // Empty entries are dropped, so a group with an empty or missing
+                        // RestCategories takes no action.
+                        string[] restCategories = pageGroup.RestCategories.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
                         foreach(string restCategory in restCategories) {
                             foreach(ActionNodeWrapper actionNodeWrapper in application.ActionDesign.Actions.List) {
                                 if(actionNodeWrapper.Category == restCategory && !template.HasAction(actionNodeWrapper.Id)) {
