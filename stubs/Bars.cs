@@ -121,7 +121,7 @@ namespace DevExpress.XtraBars.Ribbon {
     public enum RibbonItemStyles { Default = 0, Large = 1, SmallWithText = 2, SmallWithoutText = 4, All = 7 }
     public class RibbonForm : Form {
         public RibbonForm() {
-            Size = new Size(1000, 600);
+            Size = new Size(1200, 600);
         }
     }
     public class RibbonControl : TabControl {
