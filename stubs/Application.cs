@@ -67,6 +67,7 @@ namespace DevExpress.ExpressApp {
                 module.Setup(this);
             }
             DictionaryNode rootNode = new DictionaryXmlReader().ReadFromString("<Application><ActionDesign><Actions /></ActionDesign></Application>");
+            DictionaryNode actionsNode = rootNode.GetChildNodeByPath("ActionDesign/Actions");
             List<Assembly> assemblies = new List<Assembly>();
             foreach(ModuleBase module in modules) {
                 if(!assemblies.Contains(module.GetType().Assembly)) {
@@ -79,7 +80,7 @@ namespace DevExpress.ExpressApp {
                                 actionNode.SetAttribute("ID", action.Id);
                                 actionNode.SetAttribute("Category", action.Category);
                                 actionNode.SetAttribute("Caption", action.Caption);
-                                rootNode.GetChildNodeByPath("ActionDesign/Actions").AddChildNode(actionNode);
+                                actionsNode.AddChildNode(actionNode);
                             }
                         }
                     }
@@ -143,10 +144,8 @@ namespace DevExpress.ExpressApp.Win {
             };
             return frame;
         }
-        public Frame ShowViewWindow() {
-            Frame frame = CreateWindow(TemplateContext.View);
-            ((Form)frame.Template).Show();
-            return frame;
+        public void ShowViewWindow() {
+            ((Form)CreateWindow(TemplateContext.View).Template).Show();
         }
         public void Start() {
             System.Windows.Forms.Application.Run((Form)CreateWindow(TemplateContext.ApplicationWindow).Template);
