@@ -15,8 +15,8 @@ namespace DevExpress.ExpressApp.RibbonUI.Win {
             navigationBarAction = new SingleChoiceAction(this, "NavigationBar", "Settings");
             // Item 0 carries true and item 1 carries false. The item data is used as the new
             // visibility, and the selection logic depends on this order.
-            navigationBarAction.Items.Add(new ChoiceActionItem("Hide Navigation Bar", true));
-            navigationBarAction.Items.Add(new ChoiceActionItem("Show Navigation Bar", false));
+            navigationBarAction.Items.Add(new ChoiceActionItem("Show Navigation Bar", true));
+            navigationBarAction.Items.Add(new ChoiceActionItem("Hide Navigation Bar", false));
             navigationBarAction.ItemType = SingleChoiceActionItemType.ItemIsMode;
             navigationBarAction.ImageName = "Action_NavigationBar";
             navigationBarAction.Execute += new SingleChoiceActionExecuteEventHandler(isNavBarVisibleAction_Execute);

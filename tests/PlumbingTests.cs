@@ -30,6 +30,8 @@ namespace RibbonUI.Tests {
             form.NavigationBarVisible = false;
             Assert.False(item.Checked);
             Assert.Same(action.Items[1], action.SelectedItem);
+            action.DoExecute(action.Items.Single(choice => choice.Caption == "Show Navigation Bar"));
+            Assert.True(form.NavigationBarVisible);
         }
         [Fact]
         public void NavigationBarIsOnlyInTheMainWindowWhileItIsOpen() {
