@@ -19,7 +19,7 @@ namespace DevExpress.ExpressApp.RibbonUI.Win {
             navigationBarAction.Items.Add(new ChoiceActionItem("Hide Navigation Bar", false));
             navigationBarAction.ItemType = SingleChoiceActionItemType.ItemIsMode;
             navigationBarAction.ImageName = "Action_NavigationBar";
-            navigationBarAction.Execute += new SingleChoiceActionExecuteEventHandler(isNavBarVisibleAction_Execute);
+            navigationBarAction.Execute += new SingleChoiceActionExecuteEventHandler(navigationBarAction_Execute);
             RegisterActions(navigationBarAction);
         }
         /// <summary>
@@ -71,7 +71,7 @@ namespace DevExpress.ExpressApp.RibbonUI.Win {
         /// Relies on Setup having set formWithNavBar. That happens only while the action is active,
         /// because the action cannot run when it is inactive.
         /// </summary>
-        private void isNavBarVisibleAction_Execute(object sender, SingleChoiceActionExecuteEventArgs e) {
+        private void navigationBarAction_Execute(object sender, SingleChoiceActionExecuteEventArgs e) {
             formWithNavBar.NavigationBarVisible = (bool)e.SelectedChoiceActionItem.Data;
         }
     }

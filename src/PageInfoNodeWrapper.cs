@@ -24,8 +24,8 @@ namespace DevExpress.ExpressApp.RibbonUI.Win {
         /// Returns null when no PageGroup child has this ID.
         /// </summary>
         public PageGroupInfoNodeWrapper FindPageGroup(string pageGroupId) {
-            DictionaryNode pageNode = Node.FindChildNode(PageGroupInfoNodeWrapper.NodeName, RibbonInfoNodeWrapperBase.IdAttribute, pageGroupId);
-            return pageNode != null ? new PageGroupInfoNodeWrapper(pageNode) : null;
+            DictionaryNode pageGroupNode = Node.FindChildNode(PageGroupInfoNodeWrapper.NodeName, RibbonInfoNodeWrapperBase.IdAttribute, pageGroupId);
+            return pageGroupNode != null ? new PageGroupInfoNodeWrapper(pageGroupNode) : null;
         }
         public IList<PageGroupInfoNodeWrapper> PageGroups {
             get { return GetChildWrappers<PageGroupInfoNodeWrapper>(PageGroupInfoNodeWrapper.NodeName); }

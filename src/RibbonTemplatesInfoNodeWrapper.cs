@@ -35,8 +35,8 @@ namespace DevExpress.ExpressApp.RibbonUI.Win {
         /// the same node.
         /// </summary>
         public TemplateInfoNodeWrapper FindTemplate(string templateId) {
-            DictionaryNode templateCaptionsNode = Node.FindChildNode(TemplateInfoNodeWrapper.NodeName, RibbonInfoNodeWrapperBase.IdAttribute, templateId);
-            return templateCaptionsNode != null ? new TemplateInfoNodeWrapper(templateCaptionsNode) : null;
+            DictionaryNode templateNode = Node.FindChildNode(TemplateInfoNodeWrapper.NodeName, RibbonInfoNodeWrapperBase.IdAttribute, templateId);
+            return templateNode != null ? new TemplateInfoNodeWrapper(templateNode) : null;
         }
         public IList<TemplateInfoNodeWrapper> Templates {
             get { return GetChildWrappers<TemplateInfoNodeWrapper>(TemplateInfoNodeWrapper.NodeName); }

@@ -10,11 +10,11 @@ namespace DevExpress.ExpressApp.RibbonUI.Win {
         /// check.
         /// </summary>
         public PageCategoryInfoNodeWrapper AddPageCategory(string pageCategoryId) {
-            PageCategoryInfoNodeWrapper pageCategoryNode = new PageCategoryInfoNodeWrapper();
-            pageCategoryNode.Id = pageCategoryId;
-            pageCategoryNode.Caption = pageCategoryId;
-            Node.AddChildNode(pageCategoryNode.Node);
-            return pageCategoryNode;
+            PageCategoryInfoNodeWrapper pageCategory = new PageCategoryInfoNodeWrapper();
+            pageCategory.Id = pageCategoryId;
+            pageCategory.Caption = pageCategoryId;
+            Node.AddChildNode(pageCategory.Node);
+            return pageCategory;
         }
         public PageCategoryInfoNodeWrapper FindPageCategory(string pageCategoryId) {
             DictionaryNode pageCategoryNode = Node.FindChildNode(PageCategoryInfoNodeWrapper.NodeName, RibbonInfoNodeWrapperBase.IdAttribute, pageCategoryId);

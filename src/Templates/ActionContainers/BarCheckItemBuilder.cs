@@ -31,7 +31,7 @@ namespace DevExpress.ExpressApp.RibbonUI.Win.Templates.ActionContainers {
             } else {
                 barCheckItem.Checked = false;
             }
-            barCheckItem.CheckedChanged += new ItemClickEventHandler(result_CheckedChanged);
+            barCheckItem.CheckedChanged += new ItemClickEventHandler(barCheckItem_CheckedChanged);
             return barCheckItem;
         }
         private void singleChoiceAction_SelectedItemChanged(object sender, EventArgs e) {
@@ -45,7 +45,7 @@ namespace DevExpress.ExpressApp.RibbonUI.Win.Templates.ActionContainers {
                 barCheckItem.Checked = (bool)e.SelectedChoiceActionItem.Data;
             }
         }
-        private void result_CheckedChanged(object sender, ItemClickEventArgs e) {
+        private void barCheckItem_CheckedChanged(object sender, ItemClickEventArgs e) {
             isInCheckChangedProcessing = true;
             try {
                 // Picks whichever of the first two items has Data equal to the new checked state.
