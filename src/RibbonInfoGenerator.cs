@@ -38,7 +38,7 @@ namespace DevExpress.ExpressApp.RibbonUI.Win {
         /// sees it.
         /// </summary>
         private void GenerateTemplateRestActionItemsByPageGroupRestCategories(TemplateInfoNodeWrapper template) {
-            ApplicationNodeWrapper application = new ApplicationNodeWrapper(((DictionaryElement)template.Node).Dictionary);
+            ApplicationNodeWrapper application = new ApplicationNodeWrapper(template.Node.Dictionary);
             foreach(PageCategoryInfoNodeWrapper pageCategory in template.PageCategories) {
                 foreach(PageInfoNodeWrapper page in pageCategory.Pages) {
                     foreach(PageGroupInfoNodeWrapper pageGroup in page.PageGroups) {
@@ -102,7 +102,7 @@ namespace DevExpress.ExpressApp.RibbonUI.Win {
             return item;
         }
         private void AddRestActions(TemplateInfoNodeWrapper template, PageGroupInfoNodeWrapper restPageGroup) {
-            ApplicationNodeWrapper application = new ApplicationNodeWrapper(((DictionaryElement)template.Node).Dictionary);
+            ApplicationNodeWrapper application = new ApplicationNodeWrapper(template.Node.Dictionary);
             ICollection<string> templateCategories = GetTemplateCategories(template.Id);
             foreach(ActionNodeWrapper actionNodeWrapper in application.ActionDesign.Actions.List) {
                 // Only actions in the template's own category list go to Miscellaneous. Categories

@@ -21,7 +21,7 @@ namespace DevExpress.ExpressApp.RibbonUI.Win.Templates {
             Controls.Add(ribbon);
             RibbonActionRegistrator actionRegistrator = new RibbonActionRegistrator(ribbon, templateInfo);
             List<string> categories = new List<string>();
-            foreach(ActionNodeWrapper action in new ApplicationNodeWrapper(((DictionaryElement)templateInfo.Node).Dictionary).ActionDesign.Actions.List) {
+            foreach(ActionNodeWrapper action in new ApplicationNodeWrapper(templateInfo.Node.Dictionary).ActionDesign.Actions.List) {
                 if(!categories.Contains(action.Category)) {
                     categories.Add(action.Category);
                     containers.Add(new RibbonActionContainer(actionRegistrator, action.Category));
