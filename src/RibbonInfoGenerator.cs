@@ -64,10 +64,10 @@ namespace DevExpress.ExpressApp.RibbonUI.Win {
             // Assumes a page category with ID "Default"; both default templates have one, and
             // without it the next line throws a null reference.
             PageCategoryInfoNodeWrapper defaultPageCategory = template.FindPageCategory(DefaultPageCategoryId);
-            PageInfoNodeWrapper miscellaneousPage = defaultPageCategory.AddPage("Miscellaneous");
+            PageInfoNodeWrapper miscellaneousPage = defaultPageCategory.AddPage(PageInfoNodeWrapper.RestPageId);
             // Int32.MaxValue sorts the page after every page with an ordinary index.
             miscellaneousPage.Index = Int32.MaxValue;
-            PageGroupInfoNodeWrapper miscellaneousPageGroup = miscellaneousPage.AddPageGroup("Miscellaneous");
+            PageGroupInfoNodeWrapper miscellaneousPageGroup = miscellaneousPage.AddPageGroup(PageGroupInfoNodeWrapper.RestPageGroupId);
             miscellaneousPageGroup.Index = 0;
             AddRestActions(template, miscellaneousPageGroup);
             // The page is added before its contents are known and taken out again when nothing was
